@@ -3,7 +3,7 @@ using CylaVo.Utils.Constants;
 using CylaVo.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using CylaVo.Utils.Helpers;
+using CylaVo.Helpers;
 
 namespace CylaVo.View
 {

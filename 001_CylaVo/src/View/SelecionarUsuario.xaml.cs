@@ -1,4 +1,4 @@
-using CylaVo.Const;
+using CylaVo.Utils.Constants;
 using CylaVo.ViewModel;
 using System;
 using Xamarin.Forms;

@@ -41,11 +41,11 @@ namespace CylaVo.View
                 {
                     e.Cancel = true;
 
-                    // Office files go to the online viewer with the raw URL appended, so it is not
-                    // escaped and its own query string merges into the viewer's.
+                    // Office files go to the online viewer with the URL escaped, so its own query
+                    // string stays part of the file's address.
                     if (extension == ".doc" || extension == ".docx" || extension == ".ppt" || extension == ".pptx" || extension == ".xls" || extension == ".xlsx")
                     {
-                        AbrirPaginaNoNavegador("https://view.officeapps.live.com/op/view.aspx?src=" + e.Url);
+                        AbrirPaginaNoNavegador("https://view.officeapps.live.com/op/view.aspx?src=" + Uri.EscapeDataString(e.Url));
                         return;
                     }
 
