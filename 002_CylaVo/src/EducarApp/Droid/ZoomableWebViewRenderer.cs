@@ -2,6 +2,8 @@ using EducarApp.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(WebView), typeof(ZoomableWebViewRenderer))]
+
 namespace EducarApp.Droid
 {
     class ZoomableWebViewRenderer : WebViewRenderer
