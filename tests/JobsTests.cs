@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using CylaVo.Droid;
 using CylaVo.Helpers;
 using CylaVo.Models;
 using CylaVo.View;

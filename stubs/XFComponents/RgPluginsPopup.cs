@@ -17,20 +17,19 @@ namespace Rg.Plugins.Popup.Services
 
         public List<PopupPage> PopupStack { get; } = new List<PopupPage>();
 
-        public Task PushAsync(PopupPage page, bool animate = true)
+        public Task PushAsync(PopupPage page)
         {
             PopupStack.Add(page);
             return Task.CompletedTask;
         }
 
-        public Task PopAsync(bool animate = true)
+        public Task PopAsync()
         {
-            if (PopupStack.Count > 0)
-                PopupStack.RemoveAt(PopupStack.Count - 1);
+            PopupStack.RemoveAt(PopupStack.Count - 1);
             return Task.CompletedTask;
         }
 
-        public Task PopAllAsync(bool animate = true)
+        public Task PopAllAsync()
         {
             PopupStack.Clear();
             return Task.CompletedTask;
