@@ -132,6 +132,6 @@ public class JobsTests
     [Fact]
     public void Zoom()
     {
-        Assert.Contains("(zoom: True)", Entrar("ana", "1234").Tela());
+        Assert.Contains("AllowUniversalAccessFromFileURLs = False, BuiltInZoomControls = True", Entrar("ana", "1234").Tela());
     }
 }

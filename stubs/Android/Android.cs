@@ -55,13 +55,13 @@ namespace Android.Webkit
         public WebSettings Settings { get; } = new WebSettings();
     }
 
-    public class WebSettings
+    public record WebSettings
     {
+        public bool AllowUniversalAccessFromFileURLs { get; set; }
+
         public bool BuiltInZoomControls { get; set; }
 
         public bool DisplayZoomControls { get; set; }
-
-        public bool AllowUniversalAccessFromFileURLs { get; set; }
 
         public void SetSupportZoom(bool support) { }
     }

@@ -128,7 +128,7 @@ public class Dispositivo : SynchronizationContext
             {
                 case Page pagina: tela.AppendLine($"[{pagina.GetType().Name}] {pagina.Title}"); break;
                 case Cell _: tela.AppendLine($" linha {linha++}:"); break;
-                case WebView webView: tela.AppendLine($"  WebView {((UrlWebViewSource)webView.Source).Url} (zoom: {Renderizar(webView).Control.Settings.BuiltInZoomControls})"); break;
+                case WebView webView: tela.AppendLine($"  WebView {((UrlWebViewSource)webView.Source).Url} {Renderizar(webView).Control.Settings}"); break;
                 case var _ when elemento.GetType().GetProperty("Text") is PropertyInfo texto: tela.AppendLine($"  {elemento.AutomationId}: {texto.GetValue(elemento)}"); break;
             }
         }

@@ -22,7 +22,7 @@ namespace EducarApp.Droid
             {
                 Control.Settings.BuiltInZoomControls = true;
                 Control.Settings.DisplayZoomControls = true;
-                Control.Settings.AllowUniversalAccessFromFileURLs = true;
+                Control.Settings.AllowUniversalAccessFromFileURLs = false;
                 Control.Settings.SetSupportZoom(true);
                 Control.Settings.BuiltInZoomControls = true;
                 Control.Settings.DisplayZoomControls = true;
