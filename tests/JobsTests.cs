@@ -116,6 +116,7 @@ public class JobsTests
         dispositivo.Executar("retomar");
         Assert.IsType<MasterPageView>(Dispositivo.Pagina);
         Http.Session = "desconhecida";
+        Application.Current.PropertyChanged += (s, e) => Assert.Single(PopupNavigation.Instance.PopupStack);
         dispositivo.Executar("retomar");
         Assert.IsType<SelecionarUsuario>(Dispositivo.Pagina);
         Assert.Equal("", Http.Session);

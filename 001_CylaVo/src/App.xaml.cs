@@ -2,6 +2,7 @@ using CylaVo.Helpers;
 using CylaVo.Models;
 using CylaVo.View;
 using System;
+using System.Threading.Tasks;
 using XFComponents.Ext;
 using Xamarin.Forms;
 
@@ -46,13 +47,13 @@ namespace CylaVo
             {
                 await _popupManager.LoadingPopup("Carregando...");
 
-                CheckLogin();
+                await CheckLogin();
 
                 _popupManager.ClosePopup();
             }
         }
 
-        async void CheckLogin()
+        async Task CheckLogin()
         {
             var get = await _httpClientHelper.ValidarSession();
 
