@@ -55,14 +55,13 @@ namespace CylaVo
 
         async Task CheckLogin()
         {
-            var get = await _httpClientHelper.ValidarSession();
+            var sessaoValida = await _httpClientHelper.ValidarSession();
 
             // A result of 0 means the server session has expired, so the app returns to user
             // selection and clears the stored session.
-            if (get.Equals(0))
+            if (sessaoValida.Equals(0))
             {
-                var selecionarUsuario = new SelecionarUsuario();
-                MainPage = selecionarUsuario;
+                MainPage = new SelecionarUsuario();
                 _httpClientHelper.Session = "";
             }
         }
