@@ -24,8 +24,6 @@ namespace EducarApp.Droid
                 Control.Settings.DisplayZoomControls = true;
                 Control.Settings.AllowUniversalAccessFromFileURLs = false;
                 Control.Settings.SetSupportZoom(true);
-                Control.Settings.BuiltInZoomControls = true;
-                Control.Settings.DisplayZoomControls = true;
             }
             base.OnElementPropertyChanged(sender, e);
         }
