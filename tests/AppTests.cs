@@ -8,19 +8,19 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
 
-public class JobsTests
+public class AppTests
 {
     const string Api = "http://127.0.0.1:5081/galremex/";
     string Alerta;
 
-    static JobsTests()
+    static AppTests()
     {
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
         Environment.SetEnvironmentVariable("CYLAVO_API", Api);
         Servidor.Iniciar(Api);
     }
 
-    public JobsTests() => MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (pagina, alerta) => Alerta = alerta.Message);
+    public AppTests() => MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (pagina, alerta) => Alerta = alerta.Message);
 
     static HttpClientHelper Http => DependencyService.Get<HttpClientHelper>();
 
